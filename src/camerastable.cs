@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class camerastable : MonoBehaviour {
+	public virtual void Start () {
+	}
+
+	public virtual void Update () {
+		// Forced every frame so nothing can shift the camera sideways.
+		float a = 1038.785f;			
+		Vector3 position = transform.position;
+		position.x = a;
+		transform.position = position;		
+	}
+}
