@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -60,5 +61,17 @@ public class scene {
 		GameObject other = new GameObject(name) { tag = tag };
 		trigger.StartCoroutine(enter(other.AddComponent<Collider>()));
 		return other;
+	}
+
+	// What a player would see: the score, the bonus, the markers shown, the ham's fall, the camera's x
+	// and the timer clone's position while one exists.
+	public string state () {
+		GameObject timer = GameObject.Find("timerpikla(Clone)");
+		Vector3 at = timer != null ? timer.transform.position : new Vector3();
+		return "score " + SCORE.score + (burgertrigger.winner ? " bonus" : "")
+			+ string.Concat(wired.Where(g => g.activeSelf).Select(g => " " + g.name))
+			+ (this["ham"]?.rigidbody.useGravity == true ? " ham falls" : "")
+			+ " camera x " + camera.transform.position.x
+			+ (timer != null ? " timer " + at.x + " " + at.y + " " + at.z : "");
 	}
 }
