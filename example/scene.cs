@@ -8,7 +8,6 @@ using UnityEngine;
 // Builds the scene in code as the scene file wires it: the intro, the burger carrying its trigger
 // script, SCORE and burgeraorato, an inactive object for each GameObject field, and the camera.
 public class scene {
-	public readonly GameObject burger = new GameObject("burger");
 	public readonly MonoBehaviour trigger;
 	public readonly burgeraorato aorato;
 	public readonly camerastable camera;
@@ -17,6 +16,7 @@ public class scene {
 
 	public scene (bool second = false) {
 		new GameObject("intro").AddComponent<highscoreintro>().Start();
+		GameObject burger = new GameObject("burger");
 		burger.transform.position = new Vector3(1038.785f, 0, 100);
 		if (second) {
 			burgertrigger2 script = burger.AddComponent<burgertrigger2>();
