@@ -23,8 +23,9 @@ public static class Program {
 			s.aorato.Update();
 			for (; hits.Count > 0 && float.Parse(hits[0][0]) <= Time.time; hits.RemoveAt(0))
 				s.hit(hits[0][1], hits[0].Length > 2 ? hits[0][2] : "Untagged");
-			if (s.state() != shown)
-				Console.WriteLine(Time.time.ToString("0.0") + "  " + (shown = s.state()));
+			string now = s.state();
+			if (now != shown)
+				Console.WriteLine(Time.time.ToString("0.0") + "  " + (shown = now));
 			// Time.Advance(0) moves nothing and tells whether a coroutine still waits.
 			if (hits.Count == 0 && Time.Advance(0) == 0)
 				return;

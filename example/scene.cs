@@ -66,12 +66,11 @@ public class scene {
 	// What a player would see: the score, the bonus, the markers shown, the ham's fall, the camera's x
 	// and the timer clone's position while one exists.
 	public string state () {
-		GameObject timer = GameObject.Find("timerpikla(Clone)");
-		Vector3 at = timer != null ? timer.transform.position : new Vector3();
+		Vector3? timer = GameObject.Find("timerpikla(Clone)")?.transform.position;
 		return "score " + SCORE.score + (burgertrigger.winner ? " bonus" : "")
 			+ string.Concat(wired.Where(g => g.activeSelf).Select(g => " " + g.name))
 			+ (this["ham"]?.rigidbody.useGravity == true ? " ham falls" : "")
 			+ " camera x " + camera.transform.position.x
-			+ (timer != null ? " timer " + at.x + " " + at.y + " " + at.z : "");
+			+ (timer is Vector3 at ? " timer " + at.x + " " + at.y + " " + at.z : "");
 	}
 }
