@@ -80,7 +80,7 @@ public class burgertrigger : MonoBehaviour {
 				winner = true;
 				// Spawns the timer at a fixed x and y, 60 units ahead of the burger in z; for
 				// example z = 100 gives z = 160.
-				Instantiate(timerpikla, new Vector3(1039.6f, 0.01006f, transform.position.z + 60), new Quaternion(0,90,0,0));
+				Instantiate(timerpikla, new Vector3(1039.6f, 0.01006f, transform.position.z + 60), Quaternion.Euler(0,90,0));
 				yield return new WaitForSeconds(3);
 				// Ending the bonus here means any utensil hit after these three seconds ends the
 				// run again.

@@ -97,7 +97,10 @@ namespace UnityEngine {
 	}
 
 	public struct Quaternion {
-		public Quaternion (float x, float y, float z, float w) { }
+		// No rotation is kept: nothing here reads one.
+		public static Quaternion Euler (float x, float y, float z) {
+			return new Quaternion();
+		}
 	}
 
 	public class WaitForSeconds {
