@@ -10,7 +10,7 @@ public static class Program {
 	public static void Main (string[] args) {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		var hits = Console.In.ReadToEnd().Split('\n').Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-			.Where(w => w.Length > 1).OrderBy(w => float.Parse(w[0])).ToList();
+			.Where(w => w.Length > 1).Select(w => (at: float.Parse(w[0]), w)).OrderBy(h => h.at).ToList();
 		scene s = new scene(args.Length > 0 && args[0] == "burgertrigger2");
 		Console.WriteLine("best " + highscoreintro.highscore1);
 		string shown = null;
@@ -21,8 +21,8 @@ public static class Program {
 			}
 			s.camera.Update();
 			s.aorato.Update();
-			for (; hits.Count > 0 && float.Parse(hits[0][0]) <= Time.time; hits.RemoveAt(0))
-				s.hit(hits[0][1], hits[0].Length > 2 ? hits[0][2] : "Untagged");
+			for (; hits.Count > 0 && hits[0].at <= Time.time; hits.RemoveAt(0))
+				s.hit(hits[0].w[1], hits[0].w.Length > 2 ? hits[0].w[2] : "Untagged");
 			string now = s.state();
 			if (now != shown)
 				Console.WriteLine(Time.time.ToString("0.0") + "  " + (shown = now));
