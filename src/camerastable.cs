@@ -7,9 +7,8 @@ public class camerastable : MonoBehaviour {
 
 	public virtual void Update () {
 		// Forced every frame so nothing can shift the camera sideways.
-		float a = 1038.785f;			
 		Vector3 position = transform.position;
-		position.x = a;
+		position.x = 1038.785f;
 		transform.position = position;		
 	}
 }
